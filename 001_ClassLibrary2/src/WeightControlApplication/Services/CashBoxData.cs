@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace WeightControlApplication.Services
+{
+    public class CashBoxData
+    {
+        public List<CashBoxDataItem> Items = new List<CashBoxDataItem>();
+
+        public CashBoxData()
+        {
+        }
+
+        public override string ToString()
+        {
+            var result = $"CashBox:\t Name\t\tValue\tCount \r\n";
+            foreach (var item in Items)
+            {
+                result += $"\t {item.Name.PadRight(12,' ')}\t {item.Value}\t {item.Count}\r\n";
+                if (item.CashBox)
+                {
+                    // Zero-denomination entries are unused detail slots and are left out of the
+                    // printout.
+                    foreach (var d in item.DetailTable.Where(f=>f.Denom>0))
+                    {
+                        result += $"\t\t\t\tRészletező: {d.Denom}: {d.Count}\r\n";
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public class DatailIetm
+        {
+            public decimal Denom { get; set; }
+
+            public uint Count { get; set; }
+        }
+
+        public class CashBoxDataItem
+        {
+            public CashBoxDataItem()
+            {
+            }
+
+            public decimal Value { get; set; }
+            public ushort Count { get; set; }
+            public string Name { get; set; }
+
+            public List<CashBoxData.DatailIetm> DetailTable { get; set; } = new List<CashBoxData.DatailIetm>();
+            public byte DetailIdx { get; set; }
+
+            public bool CashBox { get; set; }
+            public bool Escrow { get; set; }
+        }
+
+        /// <summary>
+        /// Decodes a raw cash box dump: 15 records of 32 bytes each, followed by detail tables of
+        /// 80 bytes each starting at offset 600.
+        /// </summary>
+        public static CashBoxData FromData(List<byte> ds)
+        {
+            var result = new CashBoxData();
+            byte[] ba = ds.ToArray();
+            
+            for (int i = 0; i < 15; i++)
+            {
+                var item = new CashBoxDataItem();
+                // Record i starts at i*32, so record 14 ends at byte 479; the input must hold at
+                // least 480 bytes or BitConverter throws.
+                int startIdx = i * 32;
+                // The stored value is in hundredths, so a raw 50000 becomes 500.
+                item.Value = (decimal)(BitConverter.ToUInt32(ba, startIdx))/100;
+                item.Count = BitConverter.ToUInt16(ba, startIdx + 4);
+                var b = ba[startIdx + 16];
+                // These masks test bits 5 and 6 of the flag byte at record offset 16.
+                item.CashBox = ((b & 0b0100000) > 0);
+                item.Escrow = ((b & 0b1000000) > 0);
+
+                item.DetailIdx = ba[startIdx + 19];
+
+                var ascii = System.Text.Encoding.GetEncoding("ISO-8859-1");
+                // Bytes 20 to 31 hold a fixed 12-byte name, padded with NUL, which both trims
+                // strip.
+                item.Name = ascii.GetString(ba, startIdx + 20, 12).Trim('\0').Trim();
+
+                if (item.Escrow || item.CashBox)
+                {
+                    // Detail table n starts at 600 + n*80, so index 2 starts at 760; the data must
+                    // reach that table's end or the read throws.
+                    var startOfs1 = 600 + (item.DetailIdx * 80);
+                    for (int j = 0; j < 10; j++)
+                    {
+                        // Each of the 10 detail entries is 8 bytes: a UInt32 denomination in
+                        // hundredths, then a UInt32 count.
+                        var startOfs2 = startOfs1 + j * 8;
+                        var dit = new DatailIetm();
+                        dit.Denom = (decimal)(BitConverter.ToUInt32(ba, startOfs2))/100;
+                        dit.Count = BitConverter.ToUInt32(ba, startOfs2 + 4);
+                        item.DetailTable.Add(dit);
+                    }
+                }
+
+                result.Items.Add(item);
+            }
+
+            return result;
+        }
+    }
+}
