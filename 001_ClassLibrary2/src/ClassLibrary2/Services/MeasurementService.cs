@@ -15,7 +15,8 @@ namespace ClassLibrary2.Services
             {
                 Measurements meas = new Measurements();
                 meas.LicencePlate = licensePlate;
-                
+                meas.Transactions = context.Transactions.FirstOrDefault(t => t.ID == transaction.ID);
+                context.MeasurementsSet.Add(meas);
                 context.SaveChanges();
 
                 return meas;

@@ -1,0 +1,3 @@
+namespace WeightControl.Tests
+{
+}
