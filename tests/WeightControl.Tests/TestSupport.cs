@@ -1,5 +1,7 @@
 using Mono.Data.Sqlite;
 using Newtonsoft.Json;
+using System;
+using System.Configuration;
 using System.IO;
 using Xunit;
 
@@ -38,6 +40,25 @@ namespace WeightControl.Tests
         }
 
         /// <summary>
+        /// Mono reads application settings from the entry assembly's config, and xunit's test
+        /// domain has none, so the settings of this project's App.config are put into each
+        /// Settings.Default here, as the program's own config does for the program.
+        /// </summary>
+        public static void ApplySettings()
+        {
+            foreach (Type type in new[] { typeof(ClassLibrary2.Logger).Assembly.GetType("ClassLibrary2.Properties.Settings"),
+                                          typeof(Weight.Control.WinForm.UCBase).Assembly.GetType("Weight.Control.WinForm.Properties.Settings") })
+            {
+                ApplicationSettingsBase settings = (ApplicationSettingsBase)type.GetProperty("Default").GetValue(null);
+                ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + type.FullName);
+                foreach (SettingElement setting in section.Settings)
+                {
+                    settings[setting.Name] = Convert.ChangeType(setting.Value.ValueXml.InnerText, settings.Properties[setting.Name].PropertyType);
+                }
+            }
+        }
+
+        /// <summary>
         /// Writes what the device stand-ins answer.
         /// </summary>
         public static void WriteState(object state)
@@ -53,6 +74,7 @@ namespace WeightControl.Tests
     {
         public DevicesFixture()
         {
+            TestSupport.ApplySettings();
             TestSupport.WriteState(new { });
             Devices.DeviceStandIns.Start(TestSupport.StateFile);
         }
