@@ -44,7 +44,8 @@ namespace ClassLibrary2.Services
 
         public void StopReading()
         {
-
+            port.DataReceived -= port_DataReceived;
+            port.Close();
         }
 
         #endregion
