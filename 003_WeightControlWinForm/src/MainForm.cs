@@ -18,7 +18,8 @@ namespace Weight.Control.WinForm
         public MainForm()
         {
             Text = "Mérlegrendszer";
-            WindowState = FormWindowState.Maximized;
+            FormBorderStyle = FormBorderStyle.None;
+            Bounds = Screen.PrimaryScreen.Bounds;
             Load += (sender, e) => StartWeighing();
         }
 
