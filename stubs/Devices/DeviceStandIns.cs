@@ -57,8 +57,9 @@ namespace Devices
                     {
                         Answer(current.GetContext());
                     }
-                    catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                    catch (Exception ex)
                     {
+                        Console.WriteLine(ex.Message);
                     }
                 }
             }) { IsBackground = true }.Start();
@@ -72,12 +73,33 @@ namespace Devices
         private static void Answer(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
-            JObject state = JObject.Parse(File.ReadAllText(stateFile));
-            string body = new StreamReader(request.InputStream).ReadToEnd();
-            string path = request.Url.AbsolutePath.Trim('/');
             int port = request.Url.Port;
             int status = 200;
             string answer;
+
+            try
+            {
+                answer = Answer(request, port, ref status);
+            }
+            catch (Exception ex)
+            {
+                // A state file caught half-written, say: the caller sees a failed request.
+                status = 500;
+                answer = ex.Message;
+            }
+
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
+            context.Response.StatusCode = status;
+            context.Response.ContentType = port == 7777 ? "application/json" : "application/xml";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private static string Answer(HttpListenerRequest request, int port, ref int status)
+        {
+            JObject state = JObject.Parse(File.ReadAllText(stateFile));
+            string body = new StreamReader(request.InputStream).ReadToEnd();
+            string path = request.Url.AbsolutePath.Trim('/');
 
             if (port == 8083 && path == "outs.cgi")
             {
@@ -88,25 +110,16 @@ namespace Devices
                 }
                 Console.WriteLine("Barrier out0=" + request.QueryString["out0"]);
                 status = authorization != null && authorization.StartsWith("Basic ") ? 200 : 401;
-                answer = "out0=" + request.QueryString["out0"];
+                return "out0=" + request.QueryString["out0"];
             }
-            else if (port == 8081 || port == 8082)
+            if (port == 8081 || port == 8082)
             {
-                answer = new XElement(plateNamespace + "Plates",
+                return new XElement(plateNamespace + "Plates",
                     ((JArray)state["Cameras"]?[port.ToString()] ?? new JArray()).Select(p => new XElement(plateNamespace + "Plate",
                         new XElement(plateNamespace + "captureTime", (string)p["captureTime"]),
                         new XElement(plateNamespace + "plateNumber", (string)p["plateNumber"])))).ToString();
             }
-            else
-            {
-                answer = PayModule(path, state, body, ref status);
-            }
-
-            byte[] bytes = Encoding.UTF8.GetBytes(answer);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = port == 7777 ? "application/json" : "application/xml";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            return PayModule(path, state, body, ref status);
         }
 
         private static string PayModule(string path, JObject state, string body, ref int status)
