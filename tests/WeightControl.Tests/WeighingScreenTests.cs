@@ -82,12 +82,17 @@ namespace WeightControl.Tests
         }
 
         [Fact]
-        public void F5WithoutFrontPlateWarnsAndF4Cancels()
+        public void F6F7MoveToThePlatesF5WithoutFrontPlateWarnsAndF4Cancels()
         {
             using (MainForm form = new MainForm())
             {
                 form.Show();
                 ThisIsYourLicensePlate screen = ReadScreen(form);
+
+                KeyUp(screen, Keys.F7);
+                Assert.True(Find(screen, "tbLicencePlateRear").Focused);
+                KeyUp(screen, Keys.F6);
+                Assert.True(Find(screen, "tbLicencePlate").Focused);
 
                 Find(screen, "tbLicencePlate").Text = "";
                 KeyUp(screen, Keys.F5);
