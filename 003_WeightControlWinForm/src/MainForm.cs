@@ -17,7 +17,6 @@ namespace Weight.Control.WinForm
 
         public MainForm()
         {
-            Text = "Mérlegrendszer";
             FormBorderStyle = FormBorderStyle.None;
             Bounds = Screen.PrimaryScreen.Bounds;
             Load += (sender, e) => StartWeighing();

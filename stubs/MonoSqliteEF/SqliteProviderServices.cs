@@ -37,8 +37,6 @@ namespace MonoSqliteEF
             {
                 SqliteParameter parameter = new SqliteParameter(sqlParameter.ParameterName, sqlParameter.DbType == DbType.DateTime2 ? DbType.DateTime : sqlParameter.DbType);
                 parameter.Value = sqlParameter.Value;
-                parameter.Direction = sqlParameter.Direction;
-                parameter.IsNullable = sqlParameter.IsNullable;
                 command.Parameters.Add(parameter);
             }
 

@@ -41,10 +41,12 @@ namespace WeightControl.Tests
 
         /// <summary>
         /// Mono reads application settings from the entry assembly's config, and xunit's test
-        /// domain has none, so the settings of this project's App.config are put into each
-        /// Settings.Default here, as the program's own config does for the program.
+        /// domain has none, so the settings of the program's App.config are put into each
+        /// Settings.Default here, before any test, as the program's own config does for the
+        /// program. (Under Mono the test domain's config sections are no longer found once EF
+        /// has run.)
         /// </summary>
-        public static void ApplySettings()
+        static TestSupport()
         {
             foreach (Type type in new[] { typeof(ClassLibrary2.Logger).Assembly.GetType("ClassLibrary2.Properties.Settings"),
                                           typeof(Weight.Control.WinForm.UCBase).Assembly.GetType("Weight.Control.WinForm.Properties.Settings") })
@@ -74,7 +76,6 @@ namespace WeightControl.Tests
     {
         public DevicesFixture()
         {
-            TestSupport.ApplySettings();
             TestSupport.WriteState(new { });
             Devices.DeviceStandIns.Start(TestSupport.StateFile);
         }
