@@ -16,7 +16,7 @@ namespace WeightControl.Tests
     /// </summary>
     public class PrinterTests
     {
-        private static readonly string pdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+        private static readonly string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
         private static string PrintAndRead(Action print)
         {

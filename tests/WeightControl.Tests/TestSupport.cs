@@ -35,7 +35,7 @@ namespace WeightControl.Tests
                 connection.Open();
                 SqliteCommand command = connection.CreateCommand();
                 command.CommandText = sql;
-                return System.Convert.ToInt64(command.ExecuteScalar());
+                return Convert.ToInt64(command.ExecuteScalar());
             }
         }
 
@@ -72,7 +72,7 @@ namespace WeightControl.Tests
     /// <summary>
     /// Starts the device stand-ins for a test class and stops them after it.
     /// </summary>
-    public class DevicesFixture : System.IDisposable
+    public class DevicesFixture : IDisposable
     {
         public DevicesFixture()
         {
