@@ -64,10 +64,10 @@ namespace MonoSqliteEF
             {
                 int depth = 0;
                 int end = sql.Length;
-                for (int i = top.Index; i < sql.Length; i++)
+                for (int i = top.Index + top.Length; i < sql.Length; i++)
                 {
-                    if (sql[i] == '(' && i >= top.Index + top.Length) depth++;
-                    if (sql[i] == ')' && i >= top.Index + top.Length && depth-- == 0)
+                    if (sql[i] == '(') depth++;
+                    if (sql[i] == ')' && depth-- == 0)
                     {
                         end = i;
                         break;

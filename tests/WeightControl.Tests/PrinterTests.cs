@@ -31,7 +31,7 @@ namespace WeightControl.Tests
             for (int i = 0; i < 50 && !text.Contains("\f"); i++)
             {
                 Thread.Sleep(200);
-                Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf}\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
+                Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                 text = pdftotext.StandardOutput.ReadToEnd();
                 pdftotext.WaitForExit();
             }
