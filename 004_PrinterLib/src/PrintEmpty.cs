@@ -76,12 +76,16 @@ namespace PrinterLib
                 printFont = new Font("Tahoma", 10); //new Font can be different
                 printFontMargin = new Font("Tahoma", 12); //new Font can be different
 
-                PrintDocument pd = new PrintDocument();
-                pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
-                pd.Print();
+                using (PrintDocument pd = new PrintDocument())
+                {
+                    pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+                    pd.Print();
+                }
             }
             finally
             {
+                printFont?.Dispose();
+                printFontMargin?.Dispose();
             }
         }
 
@@ -93,9 +97,10 @@ namespace PrinterLib
         private void pd_PrintPage(object sender, PrintPageEventArgs ev)
         {
             linesPerPage = ev.MarginBounds.Height / printFontMargin.GetHeight(ev.Graphics);
+            count = 0;
 
-            // Each row sits at topMargin + count × 12-point height, and count keeps its value
-            // between calls on the same instance.
+            // Each row sits at topMargin + count × 12-point height, and count starts from 0 on
+            // every page.
             yPos = topMargin + count * printFontMargin.GetHeight(ev.Graphics);
             ev.Graphics.DrawString("----------Kivett pénzkészlet-----------", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
             count++;

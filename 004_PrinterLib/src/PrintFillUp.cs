@@ -73,12 +73,16 @@ namespace PrinterLib
 
                 // A new PrintDocument on each call keeps pd_PrintPage attached exactly once, and
                 // the slip goes to the default printer settings.
-                PrintDocument pd = new PrintDocument();
-                pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
-                pd.Print();
+                using (PrintDocument pd = new PrintDocument())
+                {
+                    pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+                    pd.Print();
+                }
             }
             finally
             {
+                printFont?.Dispose();
+                printFontMargin?.Dispose();
             }
         }
 
@@ -90,11 +94,12 @@ namespace PrinterLib
         private void pd_PrintPage(object sender, PrintPageEventArgs ev)
         {
             linesPerPage = ev.MarginBounds.Height / printFontMargin.GetHeight(ev.Graphics);
+            count = 0;
 
             // Rows are spaced by the 12-point font height while the text is drawn at 10 points,
             // which leaves a gap under each row. Row n starts at topMargin + n × height: with a
-            // height of 20 units, the date row (count 2) starts at 40. count is never reset in
-            // this class, so positions continue from whatever value the instance already holds.
+            // height of 20 units, the date row (count 2) starts at 40. count starts from 0 on
+            // every page, so each slip starts at the top.
             yPos = topMargin + count * printFontMargin.GetHeight(ev.Graphics);
             ev.Graphics.DrawString("----------Feltöltött pénzkészlet-----------", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
             count++;

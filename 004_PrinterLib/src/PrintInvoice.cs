@@ -98,12 +98,16 @@ namespace PrinterLib
                 bolderPrintFont = new Font("Tahoma", 14, FontStyle.Bold);
 
                 // A new PrintDocument per call attaches the handler exactly once.
-                PrintDocument pd = new PrintDocument();
-                pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
-                pd.Print();
+                using (PrintDocument pd = new PrintDocument())
+                {
+                    pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+                    pd.Print();
+                }
             }
             finally
             {
+                printFont?.Dispose();
+                bolderPrintFont?.Dispose();
             }
         }
 

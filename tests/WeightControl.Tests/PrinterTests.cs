@@ -18,7 +18,13 @@ namespace WeightControl.Tests
     {
         private static readonly string pdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
-        private static string PrintAndRead(Action print)
+        /// <summary>
+        /// pdftotext's crop to the page's top 100 points: a slip printed again on the same
+        /// instance must start there too.
+        /// </summary>
+        private const string TopOfThePage = "-W 600 -H 100";
+
+        private static string PrintAndRead(Action print, string options = "")
         {
             Directory.CreateDirectory(pdfFolder);
             foreach (string old in Directory.GetFiles(pdfFolder, "*.pdf")) File.Delete(old);
@@ -31,7 +37,7 @@ namespace WeightControl.Tests
             for (int i = 0; i < 50 && !text.Contains("\f"); i++)
             {
                 Thread.Sleep(200);
-                Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", $"\"{pdf}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", $"{options} \"{pdf}\" -") { RedirectStandardOutput = true, UseShellExecute = false });
                 text = pdftotext.StandardOutput.ReadToEnd();
                 pdftotext.WaitForExit();
             }
@@ -86,7 +92,9 @@ namespace WeightControl.Tests
             table.Data.Add(new CashDataRow { Name = "Hopper 200 Ft", Value = 200, Count = 25 });
             table.Data.Add(new CashDataRow { Name = "Ft tartalék", Value = 50, Count = 10 });
 
-            string text = PrintAndRead(() => new PrintEmpty().Print(table, new Transactions { ID = 42, Start = new DateTime(2026, 12, 13, 10, 15, 0) }));
+            PrintEmpty slip = new PrintEmpty();
+            Transactions empty = new Transactions { ID = 42, Start = new DateTime(2026, 12, 13, 10, 15, 0) };
+            string text = PrintAndRead(() => slip.Print(table, empty));
 
             Assert.Contains("Érme végtár", text);
             Assert.DoesNotContain("Hopper", text);
@@ -94,16 +102,20 @@ namespace WeightControl.Tests
             Assert.Contains("Összesen váltópénz a gépben: 5000", text);
             Assert.Contains("Dátum: 2026-12-13 10:15:00", text);
             Assert.Contains("Ürítési szám: 42", text);
+            Assert.Contains("Kivett pénzkészlet", PrintAndRead(() => slip.Print(table, empty), TopOfThePage));
         }
 
         [Fact]
         public void FillUpSlipGivesTheAmount()
         {
-            string text = PrintAndRead(() => new PrintFillUp().Print(new Transactions { ID = 43, PayedIn = 20000, Start = new DateTime(2026, 12, 13, 10, 15, 0) }));
+            PrintFillUp slip = new PrintFillUp();
+            Transactions fillUp = new Transactions { ID = 43, PayedIn = 20000, Start = new DateTime(2026, 12, 13, 10, 15, 0) };
+            string text = PrintAndRead(() => slip.Print(fillUp));
 
             Assert.Contains("Összesen feltöltött pénzkészlet: 20000 Ft", text);
             Assert.Contains("Dátum: 2026-12-13 10:15:00", text);
             Assert.Contains("Feltöltési szám: 43", text);
+            Assert.Contains("Feltöltött pénzkészlet", PrintAndRead(() => slip.Print(fillUp), TopOfThePage));
         }
     }
 }
