@@ -40,40 +40,42 @@ namespace Camera.Hikvision.Tool
 
         public Plates GetAllRecognizedPlates()
         {
-           var httpClient = new HttpClient();
+            using (var httpClient = new HttpClient())
+            {
+                httpClient.Timeout = new System.TimeSpan(0, 0, 10);
 
-            httpClient.Timeout = new System.TimeSpan(0, 0, 10);
+                // Basic auth sends "username:password" as ASCII base64; characters outside ASCII are
+                // replaced before encoding.
+                httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(
+                    "Basic", System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(
+                        string.Format("{0}:{1}", this.Username, this.Password))));
 
-            // Basic auth sends "username:password" as ASCII base64; characters outside ASCII are
-            // replaced before encoding.
-            httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(
-                "Basic", System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(
-                    string.Format("{0}:{1}", this.Username, this.Password))));
+                var info = new VehicleInfo();
 
-            var info = new VehicleInfo();
+                var stringwriter = new System.IO.StringWriter();
 
-            var stringwriter = new System.IO.StringWriter();
+                var serializer = new XmlSerializer(typeof(VehicleInfo));
 
-            var serializer = new XmlSerializer(typeof(VehicleInfo));
+                // The request body is an empty VehicleInfoCond with nil TimeSpan and Region elements,
+                // since IsNullable keeps them in the output.
+                serializer.Serialize(stringwriter, info);
 
-            // The request body is an empty VehicleInfoCond with nil TimeSpan and Region elements,
-            // since IsNullable keeps them in the output.
-            serializer.Serialize(stringwriter, info);
+                var content = new StringContent(stringwriter.ToString(), Encoding.UTF8, "text/xml");
 
-            var content = new StringContent(stringwriter.ToString(), Encoding.UTF8, "text/xml");
+                // Blocks on the async call; a timeout surfaces as an AggregateException. An error
+                // status such as 401 throws HttpRequestException before anything is deserialized.
+                var response = httpClient.PostAsync(GetRequestURL(), content).Result;
+                response.EnsureSuccessStatusCode();
 
-            // Blocks on the async call; a timeout surfaces as an AggregateException. The status
-            // code is not checked, so an error body reaches the deserializer and fails there.
-            var response = httpClient.PostAsync(GetRequestURL(), content).Result;
-
-            var stream = response.Content.ReadAsStreamAsync().Result;
+                var stream = response.Content.ReadAsStreamAsync().Result;
 
 
-            var serializer2 = new XmlSerializer(typeof(Plates));
+                var serializer2 = new XmlSerializer(typeof(Plates));
 
-            var plates = (Plates)serializer2.Deserialize(stream);
+                var plates = (Plates)serializer2.Deserialize(stream);
 
-            return plates;
+                return plates;
+            }
         }
 
         public Plate GetLastRecognizedPlate()
@@ -97,9 +99,10 @@ namespace Camera.Hikvision.Tool.Model
             // text, so reading this back does not round-trip.
             get { return CaptureTime.ToString(); }
             set { 
-                // The format only accepts a literal "+0100" suffix; any other offset fails to
-                // parse and CaptureTime becomes DateTime.MinValue, with no error raised.
-                System.DateTime.TryParseExact(value, "yyyyMMddTHHmmss+0100", CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out var datetime);
+                // Any "+hhmm" or "-hhmm" offset is read and the time converted to UTC, so plates
+                // from cameras on different offsets sort together; a time in another format fails
+                // to parse and CaptureTime becomes DateTime.MinValue, with no error raised.
+                System.DateTime.TryParseExact(value, "yyyyMMddTHHmmsszzz", CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out var datetime);
                 CaptureTime = datetime;
             }
         }
