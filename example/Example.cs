@@ -9,13 +9,17 @@ using PrinterLib;
 using StateMachine;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 
 static class Example
 {
     static void Main()
     {
-        Plate plate = new HikvisionCamera("admin", "CAMERA_PASSWORD_PLACEHOLDER", "127.0.0.1", 8081, ProtocolType.HTTP).GetLastRecognizedPlate();
+        // The camera's account and address come from the program's settings in the config.
+        SettingElementCollection camera = ((ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/Weight.Control.WinForm.Properties.Settings")).Settings;
+        Func<string, string> setting = name => camera.Get(name).Value.ValueXml.InnerText;
+        Plate plate = new HikvisionCamera(setting("CameraUsername"), setting("CameraPassword"), setting("CameraHost"), int.Parse(setting("CameraPort")), ProtocolType.HTTP).GetLastRecognizedPlate();
         GetScaleResponse scale = PayModuleService.GetScale();
         List<Axes> axes = scale.Axles.Select(a => new Axes { Name = a.Index.ToString(), Value = (int)a.ValueKg }).ToList();
 

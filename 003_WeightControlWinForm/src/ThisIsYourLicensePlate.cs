@@ -146,13 +146,13 @@ namespace Weight.Control.WinForm
                         }
 
                         // Query the front and rear cameras for the last recognized plates
-                        HikvisionCamera hikvisionCamera = new HikvisionCamera("admin", "CAMERA_PASSWORD_PLACEHOLDER", Properties.Settings.Default.CameraHost, Properties.Settings.Default.CameraPort, Camera.Hikvision.Tool.ProtocolType.HTTP);
+                        HikvisionCamera hikvisionCamera = new HikvisionCamera(Properties.Settings.Default.CameraUsername, Properties.Settings.Default.CameraPassword, Properties.Settings.Default.CameraHost, Properties.Settings.Default.CameraPort, Camera.Hikvision.Tool.ProtocolType.HTTP);
                         Plate plate = hikvisionCamera.GetLastRecognizedPlate();
                         // When the front camera call throws, the rear camera is never queried and
                         // the text boxes keep their previous contents.
                         plateNumber = plate.PlateNumber;
 
-                        HikvisionCamera hikvisionCameraRear = new HikvisionCamera("admin", "CAMERA_PASSWORD_PLACEHOLDER", Properties.Settings.Default.CameraRearHost, Properties.Settings.Default.CameraRearPort, Camera.Hikvision.Tool.ProtocolType.HTTP);
+                        HikvisionCamera hikvisionCameraRear = new HikvisionCamera(Properties.Settings.Default.CameraUsername, Properties.Settings.Default.CameraPassword, Properties.Settings.Default.CameraRearHost, Properties.Settings.Default.CameraRearPort, Camera.Hikvision.Tool.ProtocolType.HTTP);
                         Plate plateRear = hikvisionCameraRear.GetLastRecognizedPlate();
                         plateNumberRear = plateRear.PlateNumber;
 

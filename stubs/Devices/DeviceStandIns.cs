@@ -32,6 +32,11 @@ namespace Devices
         /// </summary>
         public static List<string> BarrierRequests { get; } = new List<string>();
 
+        /// <summary>
+        /// Each camera request's port followed by its Authorization header.
+        /// </summary>
+        public static List<string> CameraRequests { get; } = new List<string>();
+
         public static void Main(string[] args)
         {
             Start(args.Length > 0 ? args[0] : "state.json");
@@ -114,6 +119,10 @@ namespace Devices
             }
             if (port == 8081 || port == 8082)
             {
+                lock (CameraRequests)
+                {
+                    CameraRequests.Add(port + " " + request.Headers["Authorization"]);
+                }
                 return new XElement(plateNamespace + "Plates",
                     ((JArray)state["Cameras"]?[port.ToString()] ?? new JArray()).Select(p => new XElement(plateNamespace + "Plate",
                         new XElement(plateNamespace + "captureTime", (string)p["captureTime"]),

@@ -6,6 +6,7 @@ using StateMachine;
 using StateMachine.PayModul.Exceptions;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Threading;
 using Xunit;
@@ -81,6 +82,17 @@ namespace WeightControl.Tests
             TestSupport.WriteState(Cash(55, 15));
 
             Assert.Equal(new uint[] { 15, 3 }, PayModuleService.GetCashTable().Data.Select(r => r.Count));
+
+            Devices.DeviceStandIns.Stop();
+            try
+            {
+                Assert.Throws<BadRequestExeption>(() => PayModuleService.SaveEmpty());
+            }
+            finally
+            {
+                Devices.DeviceStandIns.Start(TestSupport.StateFile);
+            }
+            Assert.Equal(new uint[] { 15, 3 }, PayModuleService.GetCashTable().Data.Select(r => r.Count));
         }
 
         [Fact]
@@ -104,7 +116,10 @@ namespace WeightControl.Tests
         [Fact]
         public void BarrierOpensAtOnceAndClosesWhenTheScaleIsClear()
         {
-            string authorization = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("admin:YOUR_PASSWORD"));
+            ApplicationSettingsBase settings = TestSupport.ClassLibrarySettings;
+            string password = (string)settings["password"];
+            settings["password"] = "kiosk-barrier";
+            string authorization = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("admin:kiosk-barrier"));
             Devices.DeviceStandIns.BarrierRequests.Clear();
 
             BarrierService.SetBarrierState(BarrierCommand.OPEN);
@@ -119,6 +134,7 @@ namespace WeightControl.Tests
             TestSupport.WriteState(Scale(299));
             Assert.True(closing.Join(TimeSpan.FromSeconds(10)));
             Assert.Equal("out0=0 " + authorization, Devices.DeviceStandIns.BarrierRequests.Last());
+            settings["password"] = password;
         }
     }
 }

@@ -40,6 +40,12 @@ namespace WeightControl.Tests
         }
 
         /// <summary>
+        /// Settings.Default of ClassLibrary2 and of the program.
+        /// </summary>
+        public static ApplicationSettingsBase ClassLibrarySettings => (ApplicationSettingsBase)typeof(ClassLibrary2.Logger).Assembly.GetType("ClassLibrary2.Properties.Settings").GetProperty("Default").GetValue(null);
+        public static ApplicationSettingsBase ProgramSettings => (ApplicationSettingsBase)typeof(Weight.Control.WinForm.UCBase).Assembly.GetType("Weight.Control.WinForm.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        /// <summary>
         /// Mono reads application settings from the entry assembly's config, and xunit's test
         /// domain has none, so the settings of the program's App.config are put into each
         /// Settings.Default here, before any test, as the program's own config does for the
@@ -48,11 +54,9 @@ namespace WeightControl.Tests
         /// </summary>
         static TestSupport()
         {
-            foreach (Type type in new[] { typeof(ClassLibrary2.Logger).Assembly.GetType("ClassLibrary2.Properties.Settings"),
-                                          typeof(Weight.Control.WinForm.UCBase).Assembly.GetType("Weight.Control.WinForm.Properties.Settings") })
+            foreach (ApplicationSettingsBase settings in new[] { ClassLibrarySettings, ProgramSettings })
             {
-                ApplicationSettingsBase settings = (ApplicationSettingsBase)type.GetProperty("Default").GetValue(null);
-                ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + type.FullName);
+                ClientSettingsSection section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + settings.GetType().FullName);
                 foreach (SettingElement setting in section.Settings)
                 {
                     settings[setting.Name] = Convert.ChangeType(setting.Value.ValueXml.InnerText, settings.Properties[setting.Name].PropertyType);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -58,10 +59,18 @@ namespace WeightControl.Tests
         [Fact]
         public void ScreenShowsTheReadingsAndF5SavesTheMeasurement()
         {
+            ApplicationSettingsBase settings = TestSupport.ProgramSettings;
+            string password = (string)settings["CameraPassword"];
+            settings["CameraPassword"] = "kiosk-camera";
+            Devices.DeviceStandIns.CameraRequests.Clear();
             using (MainForm form = new MainForm())
             {
                 form.Show();
                 ThisIsYourLicensePlate screen = ReadScreen(form);
+                settings["CameraPassword"] = password;
+
+                string authorization = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("admin:kiosk-camera"));
+                Assert.Equal(new[] { "8081 " + authorization, "8082 " + authorization }, Devices.DeviceStandIns.CameraRequests);
 
                 Assert.Equal("18400 Kg", Find(screen, "lbSumValue").Text);
                 Assert.Equal(new[] { "6200 Kg", "6100 Kg", "6100 Kg", "" }, new[] { 1, 2, 3, 4 }.Select(i => Find(screen, "lbWeight" + i + "Value").Text));

@@ -56,7 +56,8 @@ namespace StateMachine
                 if (db.EmptiesSet.Max(e=>e.EmptyDateTime).HasValue)
                 {
                     var lastempty = db.EmptiesSet.OrderByDescending(x => x.EmptyDateTime).FirstOrDefault();
-                    if (lastempty != null)
+                    // A failed module call leaves response.Data null, and null is returned as it is.
+                    if (lastempty != null && response.Data != null)
                     {
                         var coins = response.Data.Data;
                         // The snapshot is the JSON that SaveEmpty stored, so the two methods must
@@ -134,6 +135,12 @@ namespace StateMachine
             var client = new RestClient(Address + "GetCashTable");
             var request = new RestRequest(Method.GET);
             var response = client.Execute<GetCashTableResponse>(request);
+
+            // A failed module call raises BadRequestExeption, so no empty snapshot is stored.
+            if (response.StatusCode != HttpStatusCode.OK || response.Data == null)
+            {
+                throw new BadRequestExeption();
+            }
 
             // Save empty to database
             using (var db = new WeightControlDbContextContainer())

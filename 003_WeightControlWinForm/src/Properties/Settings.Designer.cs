@@ -48,5 +48,23 @@ namespace Weight.Control.WinForm.Properties {
                 return ((int)(this["CameraRearPort"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("admin")]
+        public string CameraUsername {
+            get {
+                return ((string)(this["CameraUsername"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string CameraPassword {
+            get {
+                return ((string)(this["CameraPassword"]));
+            }
+        }
     }
 }

@@ -7,8 +7,6 @@ namespace ClassLibrary2.Services
 {
     public static class BarrierService
     {
-        private const string username = "admin";
-        private const string password = "YOUR_PASSWORD";
         private const string path = "outs.cgi?out0=";
 
         /// <summary>
@@ -66,7 +64,7 @@ namespace ClassLibrary2.Services
             {
                 httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue(
                     "Basic", Convert.ToBase64String(System.Text.ASCIIEncoding.ASCII.GetBytes(
-                    $"{username}:{password}")));
+                    $"{Properties.Settings.Default.username}:{Properties.Settings.Default.password}")));
 
                 httpClient.Timeout = new TimeSpan(0, 0, 10);
                 // Blocks on the result, with a 10-second timeout; an unreachable device throws out

@@ -38,11 +38,10 @@ namespace PayModule.Packages
             if (!System.IO.File.Exists(file))
                 return null;
             XmlSerializer s = new XmlSerializer(t);
-            // The reader is not closed if Deserialize throws.
-            var sr = new StreamReader(file);
-            var result = s.Deserialize(sr);
-            sr.Close();
-            return result;
+            using (var sr = new StreamReader(file))
+            {
+                return s.Deserialize(sr);
+            }
         }
     }
 }
