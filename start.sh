@@ -4,8 +4,8 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build WeightControl.sln -v q -nologo
-out=003_WeightControlWinForm/bin/Debug/net48
-[ -f $out/WeightControl.db ] || sqlite3 $out/WeightControl.db < 001_ClassLibrary2/src/ClassLibrary2/Repositories/WeightControlDbContext.sql
+out=WeightControlWinForm/bin/Debug/net48
+[ -f $out/WeightControl.db ] || sqlite3 $out/WeightControl.db < ClassLibrary2/src/ClassLibrary2/Repositories/WeightControlDbContext.sql
 mono stubs/Devices/bin/Debug/net48/Devices.exe stubs/Devices/state.json &
 trap "kill $!" EXIT
 cd $out && mono WeightControlWinForm.exe
