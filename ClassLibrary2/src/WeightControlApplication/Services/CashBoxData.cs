@@ -32,7 +32,7 @@ namespace WeightControlApplication.Services
             return result;
         }
 
-        public class DatailIetm
+        public class DetailItem
         {
             public decimal Denom { get; set; }
 
@@ -49,7 +49,7 @@ namespace WeightControlApplication.Services
             public ushort Count { get; set; }
             public string Name { get; set; }
 
-            public List<CashBoxData.DatailIetm> DetailTable { get; set; } = new List<CashBoxData.DatailIetm>();
+            public List<CashBoxData.DetailItem> DetailTable { get; set; } = new List<CashBoxData.DetailItem>();
             public byte DetailIdx { get; set; }
 
             public bool CashBox { get; set; }
@@ -81,25 +81,25 @@ namespace WeightControlApplication.Services
 
                 item.DetailIdx = ba[startIdx + 19];
 
-                var ascii = System.Text.Encoding.GetEncoding("ISO-8859-1");
+                var latin1 = System.Text.Encoding.GetEncoding("ISO-8859-1");
                 // Bytes 20 to 31 hold a fixed 12-byte name, padded with NUL, which both trims
                 // strip.
-                item.Name = ascii.GetString(ba, startIdx + 20, 12).Trim('\0').Trim();
+                item.Name = latin1.GetString(ba, startIdx + 20, 12).Trim('\0').Trim();
 
                 if (item.Escrow || item.CashBox)
                 {
                     // Detail table n starts at 600 + n*80, so index 2 starts at 760; the data must
                     // reach that table's end or the read throws.
-                    var startOfs1 = 600 + (item.DetailIdx * 80);
+                    var tableStart = 600 + (item.DetailIdx * 80);
                     for (int j = 0; j < 10; j++)
                     {
                         // Each of the 10 detail entries is 8 bytes: a UInt32 denomination in
                         // hundredths, then a UInt32 count.
-                        var startOfs2 = startOfs1 + j * 8;
-                        var dit = new DatailIetm();
-                        dit.Denom = (decimal)(BitConverter.ToUInt32(ba, startOfs2))/100;
-                        dit.Count = BitConverter.ToUInt32(ba, startOfs2 + 4);
-                        item.DetailTable.Add(dit);
+                        var entryStart = tableStart + j * 8;
+                        var detail = new DetailItem();
+                        detail.Denom = (decimal)(BitConverter.ToUInt32(ba, entryStart))/100;
+                        detail.Count = BitConverter.ToUInt32(ba, entryStart + 4);
+                        item.DetailTable.Add(detail);
                     }
                 }
 
