@@ -59,65 +59,65 @@ namespace StateMachine
                     // A failed module call leaves response.Data null, and null is returned as it is.
                     if (lastempty != null && response.Data != null)
                     {
-                        var coins = response.Data.Data;
+                        var rows = response.Data.Data;
                         // The snapshot is the JSON that SaveEmpty stored, so the two methods must
                         // keep the same response shape.
-                        var tableRP = JsonConvert.DeserializeObject<GetCashTableResponse>(lastempty.cashPieces);
-                        var tableRP2 = tableRP.Data;
+                        var emptiedTable = JsonConvert.DeserializeObject<GetCashTableResponse>(lastempty.cashPieces);
+                        var emptiedRows = emptiedTable.Data;
                         // Rows are matched by exact name and denomination, so a renamed row on the
                         // module side silently drops out of the subtraction.
-                        var b1 = coins.FirstOrDefault(l=>l.Value == 5 && l.Name== "Érme végtár");
-                        var b2 = coins.FirstOrDefault(l=>l.Value == 10 && l.Name== "Érme végtár");
-                        var b3 = coins.FirstOrDefault(l=>l.Value == 20 && l.Name== "Érme végtár");
-                        var b4 = coins.FirstOrDefault(l=>l.Value == 50 && l.Name== "Érme végtár");
-                        var b5 = coins.FirstOrDefault(l=>l.Value == 100 && l.Name== "Érme végtár");
-                        var b6 = coins.FirstOrDefault(l=>l.Value == 200 && l.Name== "Érme végtár");
-                        var b7 = coins.FirstOrDefault(l=>l.Value == 500 && l.Name== "Bankjegy");
-                        var b8 = coins.FirstOrDefault(l=>l.Value == 1000 && l.Name== "Bankjegy");
-                        var b9 = coins.FirstOrDefault(l=>l.Value == 2000 && l.Name== "Bankjegy");
-                        var b10 = coins.FirstOrDefault(l=>l.Value == 5000 && l.Name== "Bankjegy");
-                        var b11 = coins.FirstOrDefault(l=>l.Value == 10000 && l.Name== "Bankjegy");
-                        var b12 = coins.FirstOrDefault(l=>l.Value == 20000 && l.Name== "Bankjegy");
+                        var coin5 = rows.FirstOrDefault(l=>l.Value == 5 && l.Name== "Érme végtár");
+                        var coin10 = rows.FirstOrDefault(l=>l.Value == 10 && l.Name== "Érme végtár");
+                        var coin20 = rows.FirstOrDefault(l=>l.Value == 20 && l.Name== "Érme végtár");
+                        var coin50 = rows.FirstOrDefault(l=>l.Value == 50 && l.Name== "Érme végtár");
+                        var coin100 = rows.FirstOrDefault(l=>l.Value == 100 && l.Name== "Érme végtár");
+                        var coin200 = rows.FirstOrDefault(l=>l.Value == 200 && l.Name== "Érme végtár");
+                        var note500 = rows.FirstOrDefault(l=>l.Value == 500 && l.Name== "Bankjegy");
+                        var note1000 = rows.FirstOrDefault(l=>l.Value == 1000 && l.Name== "Bankjegy");
+                        var note2000 = rows.FirstOrDefault(l=>l.Value == 2000 && l.Name== "Bankjegy");
+                        var note5000 = rows.FirstOrDefault(l=>l.Value == 5000 && l.Name== "Bankjegy");
+                        var note10000 = rows.FirstOrDefault(l=>l.Value == 10000 && l.Name== "Bankjegy");
+                        var note20000 = rows.FirstOrDefault(l=>l.Value == 20000 && l.Name== "Bankjegy");
 
-                        var b1payin = tableRP2.FirstOrDefault(l => l.Value == 5 && l.Name == "Érme végtár");
-                        var b2payin = tableRP2.FirstOrDefault(l => l.Value == 10 && l.Name == "Érme végtár");
-                        var b3payin = tableRP2.FirstOrDefault(l => l.Value == 20 && l.Name == "Érme végtár");
-                        var b4payin = tableRP2.FirstOrDefault(l => l.Value == 50 && l.Name == "Érme végtár");
-                        var b5payin = tableRP2.FirstOrDefault(l => l.Value == 100 && l.Name == "Érme végtár");
-                        var b6payin = tableRP2.FirstOrDefault(l => l.Value == 200 && l.Name == "Érme végtár");
-                        var b7payin = tableRP2.FirstOrDefault(l => l.Value == 500 && l.Name == "Bankjegy");
-                        var b8payin = tableRP2.FirstOrDefault(l => l.Value == 1000 && l.Name == "Bankjegy");
-                        var b9payin = tableRP2.FirstOrDefault(l => l.Value == 2000 && l.Name == "Bankjegy");
-                        var b10payin = tableRP2.FirstOrDefault(l => l.Value == 5000 && l.Name == "Bankjegy");
-                        var b11payin = tableRP2.FirstOrDefault(l => l.Value == 10000 && l.Name == "Bankjegy");
-                        var b12payin = tableRP2.FirstOrDefault(l => l.Value == 20000 && l.Name == "Bankjegy");
+                        var coin5AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 5 && l.Name == "Érme végtár");
+                        var coin10AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 10 && l.Name == "Érme végtár");
+                        var coin20AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 20 && l.Name == "Érme végtár");
+                        var coin50AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 50 && l.Name == "Érme végtár");
+                        var coin100AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 100 && l.Name == "Érme végtár");
+                        var coin200AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 200 && l.Name == "Érme végtár");
+                        var note500AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 500 && l.Name == "Bankjegy");
+                        var note1000AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 1000 && l.Name == "Bankjegy");
+                        var note2000AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 2000 && l.Name == "Bankjegy");
+                        var note5000AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 5000 && l.Name == "Bankjegy");
+                        var note10000AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 10000 && l.Name == "Bankjegy");
+                        var note20000AtEmpty = emptiedRows.FirstOrDefault(l => l.Value == 20000 && l.Name == "Bankjegy");
 
                         // Count is uint, so a current count below the stored one wraps to a huge
                         // number; for example, 3 minus 5 does not give -2.
-                        if (b1 != null && b1payin != null)
-                            b1.Count -= b1payin.Count;
-                        if (b2 != null && b2payin != null)
-                            b2.Count -= b2payin.Count;
-                        if (b3 != null && b3payin != null)
-                            b3.Count -= b3payin.Count;
-                        if (b4 != null && b4payin != null)
-                            b4.Count -= b4payin.Count;
-                        if (b5 != null && b5payin != null)
-                            b5.Count -= b5payin.Count;
-                        if (b6 != null && b6payin != null)
-                            b6.Count -= b6payin.Count;
-                        if (b7 != null && b7payin != null)
-                            b7.Count -= b7payin.Count;
-                        if (b8 != null && b8payin != null)
-                            b8.Count -= b8payin.Count;
-                        if (b9 != null && b9payin != null)
-                            b9.Count -= b9payin.Count;
-                        if (b10 != null && b10payin != null)
-                            b10.Count -= b10payin.Count;
-                        if (b11 != null && b11payin != null)
-                            b11.Count -= b11payin.Count;
-                        if (b12 != null && b12payin != null)
-                            b12.Count -= b12payin.Count;
+                        if (coin5 != null && coin5AtEmpty != null)
+                            coin5.Count -= coin5AtEmpty.Count;
+                        if (coin10 != null && coin10AtEmpty != null)
+                            coin10.Count -= coin10AtEmpty.Count;
+                        if (coin20 != null && coin20AtEmpty != null)
+                            coin20.Count -= coin20AtEmpty.Count;
+                        if (coin50 != null && coin50AtEmpty != null)
+                            coin50.Count -= coin50AtEmpty.Count;
+                        if (coin100 != null && coin100AtEmpty != null)
+                            coin100.Count -= coin100AtEmpty.Count;
+                        if (coin200 != null && coin200AtEmpty != null)
+                            coin200.Count -= coin200AtEmpty.Count;
+                        if (note500 != null && note500AtEmpty != null)
+                            note500.Count -= note500AtEmpty.Count;
+                        if (note1000 != null && note1000AtEmpty != null)
+                            note1000.Count -= note1000AtEmpty.Count;
+                        if (note2000 != null && note2000AtEmpty != null)
+                            note2000.Count -= note2000AtEmpty.Count;
+                        if (note5000 != null && note5000AtEmpty != null)
+                            note5000.Count -= note5000AtEmpty.Count;
+                        if (note10000 != null && note10000AtEmpty != null)
+                            note10000.Count -= note10000AtEmpty.Count;
+                        if (note20000 != null && note20000AtEmpty != null)
+                            note20000.Count -= note20000AtEmpty.Count;
                     }
                 }
                 // The adjusted rows are changed in place on response.Data and then returned.
@@ -207,7 +207,7 @@ namespace StateMachine
             var request = new RestRequest(Method.POST);
             // Lower-case property names here, unlike in StartPayIn, so this depends on the module
             // matching names without regard to case.
-            request.AddJsonBody(new { transactionId = transactionID, amount = (int)amount });
+            request.AddJsonBody(new { transactionId = transactionID, amount = amount });
             var response = client.Execute(request);
 
             if (response.StatusCode != HttpStatusCode.OK)
