@@ -70,11 +70,9 @@ namespace Camera.Hikvision.Tool
                 var stream = response.Content.ReadAsStreamAsync().Result;
 
 
-                var serializer2 = new XmlSerializer(typeof(Plates));
+                var platesSerializer = new XmlSerializer(typeof(Plates));
 
-                var plates = (Plates)serializer2.Deserialize(stream);
-
-                return plates;
+                return (Plates)platesSerializer.Deserialize(stream);
             }
         }
 

@@ -53,7 +53,7 @@ namespace Weight.Control.WinForm
                 {
                     try
                     {
-                        PayModule.WCF.Models.GetScaleResponse scale = StateMachine.PayModuleService.GetScale();
+                        GetScaleResponse scale = StateMachine.PayModuleService.GetScale();
 
                         // The decimal reading is cast to int, which drops the fraction: 12345.8 kg
                         // is stored and shown as 12345.
@@ -76,7 +76,7 @@ namespace Weight.Control.WinForm
                                 switch (i)
                                 {
                                     case 0:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight1.Visible = true;
                                             lbWeight1Value.Text = axleWeight + " Kg";
@@ -84,7 +84,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 1:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight2.Visible = true;
                                             lbWeight2Value.Text = axleWeight + " Kg";
@@ -92,7 +92,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 2:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight3.Visible = true;
                                             lbWeight3Value.Text = axleWeight + " Kg";
@@ -100,7 +100,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 3:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight4.Visible = true;
                                             lbWeight4Value.Text = axleWeight + " Kg";
@@ -108,7 +108,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 4:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight5.Visible = true;
                                             lbWeight5Value.Text = axleWeight + " Kg";
@@ -116,7 +116,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 5:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight6.Visible = true;
                                             lbWeight6Value.Text = axleWeight + " Kg";
@@ -124,7 +124,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 6:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight7.Visible = true;
                                             lbWeight7Value.Text = axleWeight + " Kg";
@@ -132,7 +132,7 @@ namespace Weight.Control.WinForm
                                         break;
 
                                     case 7:
-                                        ChangeUI(new System.Action(() =>
+                                        ChangeUI(new Action(() =>
                                         {
                                             lbWeight8.Visible = true;
                                             lbWeight8Value.Text = axleWeight + " Kg";

@@ -78,8 +78,7 @@ namespace ClassLibrary2.Services
         {
             // The enum's numeric value becomes the out0 query value, so changing enum values
             // changes the command sent.
-            string url = $"{Properties.Settings.Default.Host}{path}{command}";
-            return url;
+            return $"{Properties.Settings.Default.Host}{path}{command}";
         }
     }
 }
