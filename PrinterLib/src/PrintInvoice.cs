@@ -227,12 +227,12 @@ namespace PrinterLib
                 ev.Graphics.DrawString("Bruttó súly:" + actualMeasurement.Previous.Weight + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                 if (previousAxes.Count > 0)
                 {
-                    foreach (var axel in previousAxes)
+                    foreach (var axle in previousAxes)
                     {
                         yPos += printFont.GetHeight(ev.Graphics);
                         // Name is appended straight after "tengely" with no space. An axle named 1
                         // weighing 6200 prints "Bruttó tengely1 súly:6200 Kg".
-                        ev.Graphics.DrawString("Bruttó " + "tengely" + axel.Name + " súly:" + axel.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
+                        ev.Graphics.DrawString("Bruttó tengely" + axle.Name + " súly:" + axle.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                     }
                 }
                 yPos += printFont.GetHeight(ev.Graphics);
@@ -246,10 +246,10 @@ namespace PrinterLib
                 ev.Graphics.DrawString("Tara súly:" + actualMeasurement.Weight + "kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                 if (actualAxes.Count > 0)
                 {
-                    foreach (var axel in actualAxes)
+                    foreach (var axle in actualAxes)
                     {
                         yPos += printFont.GetHeight(ev.Graphics);
-                        ev.Graphics.DrawString("Tara " + "tengely" + axel.Name + " súly:" + axel.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
+                        ev.Graphics.DrawString("Tara tengely" + axle.Name + " súly:" + axle.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                     }
                 }
                 yPos += printFont.GetHeight(ev.Graphics);
@@ -271,10 +271,10 @@ namespace PrinterLib
                 ev.Graphics.DrawString("Bruttó súly:" + actualMeasurement.Weight + "kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                 if (actualAxes.Count > 0)
                 {
-                    foreach (var axel in actualAxes)
+                    foreach (var axle in actualAxes)
                     {
                         yPos += printFont.GetHeight(ev.Graphics);
-                        ev.Graphics.DrawString("Bruttó " + "tengely" + axel.Name + " súly:" + axel.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
+                        ev.Graphics.DrawString("Bruttó tengely" + axle.Name + " súly:" + axle.Value + " Kg", printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
                     }
                 }
                 yPos += printFont.GetHeight(ev.Graphics);
